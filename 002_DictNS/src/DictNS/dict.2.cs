@@ -1,0 +1,447 @@
+using System;
+using System.Windows.Forms;
+using System.IO;
+using HtmlAgilityPack;
+using System.Configuration;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using System.Diagnostics;
+using System.Net.Sockets;
+using System.Net.NetworkInformation;
+using System.Linq;
+using System.Timers;
+
+namespace DictNS
+{
+    public static class DictUtils
+    {
+        /// <summary>
+        /// Opened once for the whole process. Setting changes stay in memory until SaveSettings
+        /// writes them.
+        /// </summary>
+        private static Configuration conf = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+		
+        public static void _dump(Exception e)
+        {
+            try
+            {
+                // The log sits next to the executable as "<ProductName>_err.log" and is appended
+                // to, never truncated.
+                string logFile = string.Format("{0}\\{1}_err.log", Application.StartupPath, Application.ProductName);
+                // Only the stack trace and the inner exception's message are written, with no
+                // separator between entries.
+                File.AppendAllText(logFile, e.StackTrace);
+                if (e.InnerException != null)
+                    File.AppendAllText(logFile, e.InnerException.Message);
+            }
+            catch (Exception ex)
+            {
+                // If the log itself cannot be written, the write error is shown to the user
+                // instead.
+                MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+        public static string GetAppSetting(string key, string defaultValue = "")
+        {
+            // A missing key is added with its default in memory, so the next SaveSettings also
+            // persists the default.
+            if (conf.AppSettings.Settings[key] != null)
+            {
+                return conf.AppSettings.Settings[key].Value;
+            }
+            else
+            {
+                SetAppSetting(key, defaultValue);
+                return defaultValue;
+            }
+        }
+        public static void SetAppSetting(string key, string val)
+        {
+            if (conf.AppSettings.Settings[key] == null)
+            {
+                conf.AppSettings.Settings.Add(key, val);
+            }
+            else
+            {
+                conf.AppSettings.Settings[key].Value = val;
+            }
+        }
+        public static void RemoveSetting(string key)
+        {
+            conf.AppSettings.Settings.Remove(key);
+        }
+        public static void SaveSettings()
+        {
+            try
+            {
+                conf.Save(ConfigurationSaveMode.Full);
+                // Reopens the configuration so later reads reflect the file just saved.
+                conf = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            }
+            catch (ConfigurationErrorsException e)
+            {
+                MessageBox.Show(e.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+        public static string GetDefaultSearchEngine()
+        {
+            string defaultSE = GetAppSetting("defaultSE", "");
+            if (string.IsNullOrEmpty(defaultSE))
+            {
+                return string.Empty;
+            }
+            // Throws FormatException if "defaultSE" is not a number.
+            int defaultSeI = Convert.ToInt32(defaultSE);
+            // "se" holds '@'-separated entries. For example, se = "a@b@c" with defaultSE = "1"
+            // gives "b", and "3" gives an empty string.
+            string[] seArr = GetAppSetting("se", "").Split(new char[] { '@' });
+            if (defaultSeI <= seArr.Count() - 1)
+            {
+                return seArr[defaultSeI];
+            }
+            else
+            {
+                return string.Empty;
+            }
+        }
+    }
+
+    public partial class EntryList : Form
+    {
+        public Dictionary<string, string> WordList { get; set; }
+        public KeyValuePair<string, string> ChosenWord;
+
+        public EntryList()
+        {
+            InitializeComponent();
+            WordList = new Dictionary<string, string>();
+            ChosenWord = new KeyValuePair<string, string>();
+        }
+
+        private void EntryListLoad(object sender, EventArgs e)
+        {
+            if (WordList == null)
+                return;
+
+            // Only the display texts are listed. The selection is mapped back to its key by text.
+            lbDefinitions.DataSource = WordList.Values.Select(val => val).ToList();
+        }
+
+        private void LbDefinitionsSelectedIndexChanged(object sender, EventArgs e)
+        {
+            ListBox lb = sender as ListBox;
+            // Matches by display text. Duplicate texts resolve to the first match, and no match
+            // yields a pair with null key and value.
+            ChosenWord = WordList.Where(rec => rec.Value == lb.Text).ToDictionary(k => k.Key, v => v.Value).FirstOrDefault();
+        }
+
+        private void LbDefinitionsMouseDoubleClick(object sender, MouseEventArgs e)
+        {
+            ListBox lb = sender as ListBox;
+            if (lb.SelectedItem == null)
+                return;
+            // btnOK carries DialogResult.OK, so clicking it closes the dialog with OK.
+            btnOK.PerformClick();
+        }
+
+        private void LbDefinitionsKeyPress(object sender, KeyPressEventArgs e)
+        {
+            switch (e.KeyChar)
+            {
+                case (char)Keys.Return:
+                    // Marking the key handled stops the default processing of Enter and Escape.
+                    e.Handled = true;
+                    btnOK.PerformClick();
+                    break;
+                case (char)Keys.Escape:
+                    e.Handled = true;
+                    btnCancel.PerformClick();
+                    break;
+            }
+        }
+    }
+
+    public class Parsers
+    {
+        public bool isNewWord { get; set; }
+
+        /// <summary>
+        /// There is one Word per Parsers instance. Each parse writes into it, and fields a parse
+        /// does not set keep earlier values.
+        /// </summary>
+        private Word wordParsed = new Word();
+
+        public Parsers()
+        {
+            isNewWord = true;
+        }
+        public Parsers(bool isNew)
+        {
+            isNewWord = isNew;
+        }
+        public Word doParseHtml(string html, string word, string selectedText)
+        {
+            string dictHost = string.Empty;
+            wordParsed.SoughtWord = word;
+            // The "%s" placeholder in the URL template takes the word, with spaces turned into
+            // hyphens. For example, "look up" becomes "look-up".
+            wordParsed.SoughtUrl = selectedText.Replace("%s", word.Replace(' ', '-'));
+            Uri turi;
+            try 
+            {
+                // A template that Uri cannot parse leaves the host empty, so no parser runs.
+                turi = new Uri(selectedText.ToLower());
+                dictHost = turi.Host.ToLower();
+            }
+            catch (Exception)
+            {
+                dictHost = string.Empty;
+            }
+
+            // The host must match exactly. Any other host returns only SoughtWord and SoughtUrl
+            // filled in.
+            switch (dictHost)
+            {
+                case "www.macmillandictionary.com":
+                    return ParseMacmillan(ref html);
+
+                case "dictionary.cambridge.org":
+                    return ParseCambridge(ref html);
+
+                case "www.oxforddictionaries.com":
+                    return ParseOxford(ref html);
+            }
+            new dict().logIt(string.Format("method [{0}] fired", new StackTrace(true).GetFrame(0).GetMethod().Name), dict.LogTextType.Info);
+            return wordParsed;
+        }
+
+        private Word ParseMacmillan(ref string html)
+        {
+            try 
+            { 
+                var doc = new HtmlAgilityPack.HtmlDocument();
+                doc.LoadHtml(html);
+                // Tries class "headbar", then id "headbar", then the whole body.
+                var nodeCommon = doc.DocumentNode.SelectSingleNode("//div[@class='headbar']");
+                if (nodeCommon == null)
+                {
+                    nodeCommon = doc.DocumentNode.SelectSingleNode("//div[@id='headbar']");
+                }
+                if (nodeCommon == null)
+                { 
+                    nodeCommon = doc.DocumentNode.SelectSingleNode("//body");
+                }
+                foreach (HtmlNode htmlimg in nodeCommon.SelectNodes(".//img"))
+                {
+                    // The MP3 link must contain the sought word lowercased, with '-' and '_'
+                    // mapped to '_'. For example, "well-known" becomes "well_known".
+                    if (htmlimg.HasAttributes && htmlimg.Attributes["data-src-mp3"] != null &&
+                        htmlimg.Attributes["data-src-mp3"].Value.Contains(Regex.Replace(wordParsed.SoughtWord.ToString().ToLower(), @"[\-_]", "_")))
+                    {
+                        wordParsed.Mp3Url = htmlimg.Attributes["data-src-mp3"].Value;
+                        break;
+                    }
+                }
+
+                HtmlNode htmltext = nodeCommon.SelectSingleNode(".//span[@class='PART-OF-SPEECH']");
+                if (htmltext != null)
+                {
+                    wordParsed.PartOfSpeech = htmltext.InnerText;
+                }
+
+                //Related definitions list
+                if(isNewWord)
+                    wordParsed.NewUrl = ShowMacmillanRelatedEntries(ref doc);
+            }
+            catch (Exception e)
+            {
+                // Fields set before the exception keep their values. Error holds the message and
+                // any inner message.
+                wordParsed.Error = string.Format("{0} - {1}", e.Message, e.InnerException != null ? e.InnerException.Message : string.Empty);
+                return wordParsed;
+            }
+            return wordParsed;
+        }
+
+        private string ShowMacmillanRelatedEntries(ref HtmlAgilityPack.HtmlDocument doc)
+        {
+            var relatedLinks = doc.DocumentNode.SelectNodes("//*[@id='relatedentries']//a");
+            string newURL = string.Empty;
+            if (relatedLinks == null)
+                return newURL;
+            EntryList el = new EntryList();
+            // Added first so that WordList.Values.First() is the searched word itself, keyed by
+            // its own URL.
+            el.WordList.Add(wordParsed.SoughtUrl, string.Format("{0} {1}", wordParsed.SoughtWord, wordParsed.PartOfSpeech));
+            //add new URLs to list
+            foreach (HtmlNode htmlL in relatedLinks)
+            {
+                //if title doesn't exist, link points to different resource (e.g. Thesaurus), skip it
+                if (htmlL.Attributes["href"] != null && !el.WordList.ContainsKey(htmlL.Attributes["href"].Value) && htmlL.Attributes["title"] != null) //exclude <h4>Board Games</h4> - has children anchors but holds entry name, e.g. rule
+                    el.WordList.Add(htmlL.Attributes["href"].Value, htmlL.Attributes["title"].Value);
+            }
+
+            //Show box. PartOfSpeech parsing fails sometimes. So, this method allow user to choose most suitable enty from list
+            if (el.ShowDialog() == DialogResult.OK)
+            {
+                KeyValuePair<string, string> selWord = el.ChosenWord;
+                // An empty, missing or unchanged choice returns an empty URL, which keeps the
+                // current result.
+                if (!string.IsNullOrEmpty(selWord.Key) && !string.IsNullOrEmpty(selWord.Value) &&
+                    !selWord.Value.Equals(el.WordList.Values.First())) //prevent repeating of a searched word
+                {
+                    newURL = selWord.Key;
+                }
+            }
+            // A form shown with ShowDialog is not disposed when it closes.
+            el.Dispose();
+            return newURL;
+        }
+
+        private Word ParseCambridge(ref string html)
+        {
+            try 
+            {
+                var doc = new HtmlAgilityPack.HtmlDocument();
+                doc.LoadHtml(html);
+                HtmlNode htmltext = doc.DocumentNode.SelectSingleNode("//span[@class='posgram']");
+                if(htmltext!=null)
+                    wordParsed.PartOfSpeech = htmltext.InnerText;
+
+                HtmlNode htmlimg = doc.DocumentNode.SelectSingleNode(string.Format("//span[contains(@title, '{0}')]",wordParsed.SoughtWord.ToString().ToLower()));
+                if (htmlimg != null)
+                {
+                    wordParsed.Mp3Url = htmlimg.Attributes["data-src-mp3"].Value;
+                }
+                
+                //Related definitions list
+                if(isNewWord)
+                    wordParsed.NewUrl = ShowCambridgeRelatdEntries(ref doc);
+            }
+            catch (Exception e)
+            {
+                wordParsed.Error = string.Format("{0} - {1}", e.Message, e.InnerException != null ? e.InnerException.Message : string.Empty);
+                return wordParsed;
+            }
+            return wordParsed;
+        }
+
+        private string ShowCambridgeRelatdEntries(ref HtmlAgilityPack.HtmlDocument doc)
+        {
+            var relatedLinks = doc.DocumentNode.SelectNodes("//div[@id='more-results']//ul[@class='result-list']//a");
+            string newURL = string.Empty;
+            if (relatedLinks == null)
+                return newURL;
+            EntryList el = new EntryList();
+            el.WordList.Add(wordParsed.SoughtUrl, string.Format("{0} {1}", wordParsed.SoughtWord, wordParsed.PartOfSpeech));
+            //add new URLs to list
+            foreach (HtmlNode htmlL in relatedLinks)
+            {
+                // Cambridge links carry no title, so the link text is shown instead. The
+                // ContainsKey check skips duplicate hrefs, which would make Add throw.
+                if (htmlL.Attributes["href"] != null && !el.WordList.ContainsKey(htmlL.Attributes["href"].Value))
+                    el.WordList.Add(htmlL.Attributes["href"].Value, htmlL.InnerText);
+            }
+
+            //Show box. PartOfSpeech parsing fails sometimes. So, this method allow user to choose most suitable enty from list
+            if (el.ShowDialog() == DialogResult.OK)
+            {
+                KeyValuePair<string, string> selWord = el.ChosenWord;
+                if (!string.IsNullOrEmpty(selWord.Key) && !string.IsNullOrEmpty(selWord.Value) &&
+                    !selWord.Value.Equals(el.WordList.Values.First())) //prevent repeating of a searched word
+                {
+                    newURL = selWord.Key;
+                }
+            }
+            el.Dispose();
+            return newURL;
+        }
+        //return selected index of part of speech
+        private int ShowOxfordRelatedEntries(ref HtmlAgilityPack.HtmlDocument doc)
+        {
+            // Returns an index into the part-of-speech nodes. It is 0 when there are none, and -1
+            // on cancel or when no selection is made.
+            int ret = -1;
+            var relatedLinks = doc.DocumentNode.SelectNodes("//*[contains(@class, 'senseGroup')]/*[contains(@class, 'partOfSpeech')]");
+            if (relatedLinks == null)
+                return 0;
+
+            EntryList el = new EntryList();
+            //add new URLs to list
+            foreach (HtmlNode htmlL in relatedLinks)
+            {
+                if (!string.IsNullOrEmpty(htmlL.InnerText.Trim()))
+                {
+                    // Keys are the running count, so three non-empty nodes give keys "0", "1" and
+                    // "2".
+                    if(!el.WordList.ContainsKey(el.WordList.Count.ToString()))
+                        el.WordList.Add(el.WordList.Count.ToString(), string.Format("{0} {1}", wordParsed.SoughtWord, htmlL.InnerText.Trim()));
+                }
+            }
+
+            //Show box. PartOfSpeech parsing fails sometimes. So, this method allow user to choose most suitable enty from list
+            try
+            {
+                // With no selection, Key is null. The resulting throw lands in the catch and gives
+                // -1.
+                ret = el.ShowDialog() == DialogResult.OK ? Convert.ToInt32(el.ChosenWord.Key.Trim()) : -1;
+            }
+            catch (Exception)
+            {
+                ret = -1;
+            }
+            el.Dispose();
+            return ret;
+        }
+
+        //Oxford dictionary
+        private Word ParseOxford(ref string html)
+        {
+            try 
+            {
+                int selectedPosI = 0;
+                var doc = new HtmlAgilityPack.HtmlDocument();
+                doc.LoadHtml(html);
+
+                //check if term exists
+                var pos = doc.DocumentNode.SelectNodes("//*[contains(@class, 'senseGroup')]/*[contains(@class, 'partOfSpeech')]");
+                // Without a part of speech, the page is treated as having no entry and nothing
+                // else is filled in.
+                if(pos == null || pos.Count==0)
+                {
+                    return wordParsed;
+                }
+
+                //chcek if host has audio
+                var mp3 = doc.DocumentNode.SelectNodes("//*[contains(@class, 'sound')]");
+                // Without any sound node, returns before PartOfSpeech is set.
+                if (mp3 == null || mp3.Count == 0)
+                {
+                    return wordParsed;
+                }
+
+                // The first part of speech is the default when only one exists or before the user
+                // picks.
+                wordParsed.PartOfSpeech = pos[selectedPosI].InnerText.Trim();
+
+                if(pos.Count>1)//if more parts of speech exist, show them
+                    selectedPosI = ShowOxfordRelatedEntries(ref doc);
+                // -1 means the user cancelled. PartOfSpeech is kept, but no audio link is set.
+                if (selectedPosI < 0)
+                {
+                    //skip if nothing selected. return assigned values and stop
+                    return wordParsed;
+                }
+
+                //parse audio file only if user selected specific PosI
+                wordParsed.Mp3Url = mp3[selectedPosI].Attributes["data-src-mp3"].Value.Trim();
+            }
+            catch (Exception e)
+            {
+                wordParsed.Error = string.Format("{0} - {1}", e.Message, e.InnerException != null ? e.InnerException.Message : string.Empty);
+                return wordParsed;
+            }
+            return wordParsed;
+        }
+    }
+}
