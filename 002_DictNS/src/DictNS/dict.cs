@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Configuration;
 using System.IO;
+using System.Security;
 using System.Security.Permissions;
 using System.Threading.Tasks;
 using System.Linq;
