@@ -993,6 +993,7 @@ namespace DictNS
 		{ 
 				isBrowserReady   = true;
 				ctrLog.Document.Click +=new HtmlElementEventHandler(HtmlDocument_Click);
+				beautifyBrowserHtml();
 		}
 
 		/// <summary>

@@ -139,6 +139,7 @@ namespace DictNS
             this.cbShowPass.Name = "cbShowPass";
             this.ttSettings.SetToolTip(this.cbShowPass, resources.GetString("cbShowPass.ToolTip"));
             this.cbShowPass.UseVisualStyleBackColor = true;
+            this.cbShowPass.CheckedChanged += new System.EventHandler(this.cbShowPass_CheckedChanged);
             // 
             // tbPass
             // 
