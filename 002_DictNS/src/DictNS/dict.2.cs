@@ -434,6 +434,7 @@ namespace DictNS
                 }
 
                 //parse audio file only if user selected specific PosI
+                wordParsed.PartOfSpeech = pos[selectedPosI].InnerText.Trim();
                 wordParsed.Mp3Url = mp3[selectedPosI].Attributes["data-src-mp3"].Value.Trim();
             }
             catch (Exception e)
