@@ -121,7 +121,8 @@ namespace Mono.WebKit
         /// <summary>
         /// Mono's WebBrowser reloads whenever its form is disabled or enabled again, as around a
         /// dialog, and drops its document until LoadFinished. The page is in memory, so the
-        /// reloaded page is the same tree in a new document, and it is ready at once.
+        /// reloaded page is the same tree in a new document (handlers on the old one are left
+        /// behind, as after a real reload), and it is ready at once.
         /// </summary>
         public void Reload(ReloadOption option)
         {

@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
-using DictNS;
 using Xunit;
 
 // One window at a time: the program's settings and its message loop are shared.
@@ -15,7 +14,7 @@ using Xunit;
 namespace DictNS.Tests
 {
     /// <summary>
-    /// Drives the program's windows on a thread of their own, as Program.Main does.
+    /// Drives the program's windows on one thread of their own, as Program.Main does.
     /// </summary>
     static class Ui
     {
@@ -27,6 +26,7 @@ namespace DictNS.Tests
 
         private static Exception failure;
         private static BlockingCollection<Action> work = new BlockingCollection<Action>();
+        private static Thread uiThread;
 
         /// <summary>
         /// Runs body on the one STA thread that all tests share: Mono's WinForms delivers posted
@@ -59,8 +59,6 @@ namespace DictNS.Tests
             if (!done.WaitOne(TimeSpan.FromMinutes(2))) throw new TimeoutException("The UI thread hung.");
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
-
-        private static Thread uiThread;
 
         /// <summary>
         /// Pumps the thread's messages until done() holds.
