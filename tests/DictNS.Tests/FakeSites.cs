@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -17,6 +18,7 @@ namespace DictNS.Tests
     {
         public readonly Dictionary<string, string> Pages = new Dictionary<string, string>();
         public readonly List<string> Requests = new List<string>();
+        public readonly List<string> Heads = new List<string>();
         public string Slow;
         private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 
@@ -36,6 +38,15 @@ namespace DictNS.Tests
         public string[] Requested()
         {
             lock (Requests) return Requests.ToArray();
+        }
+
+        /// <summary>
+        /// The values of the named header line in each request, in order.
+        /// </summary>
+        public string[] Header(string name)
+        {
+            lock (Requests) return Heads.SelectMany(head => head.Split('\n')).Where(line => line.StartsWith(name + ": "))
+                .Select(line => line.Substring(name.Length + 2)).ToArray();
         }
 
         private void Serve()
@@ -61,8 +72,9 @@ namespace DictNS.Tests
                 {
                     StreamReader reader = new StreamReader(stream, Encoding.ASCII);
                     string url = reader.ReadLine().Split(' ')[1];
-                    while (!string.IsNullOrEmpty(reader.ReadLine())) { }
-                    lock (Requests) Requests.Add(url);
+                    string head = string.Empty, line;
+                    while (!string.IsNullOrEmpty(line = reader.ReadLine())) head += line + "\n";
+                    lock (Requests) { Requests.Add(url); Heads.Add(head); }
 
                     if (url == Slow)
                     {

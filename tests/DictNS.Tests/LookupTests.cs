@@ -149,6 +149,56 @@ namespace DictNS.Tests
         }
 
         [Fact]
+        public void EngineOnAnotherHostLogsNotFoundAndEnablesGo()
+        {
+            const string other = "http://www.other-dictionary.org/%s";
+            sites.Pages[Url(other, "cat")] = "<html><body>cat</body></html>";
+            bool goEnabled = false;
+            Lookup(other, "cat", main =>
+            {
+                Ui.WaitFor(() => Ui.Log(main).Contains("[cat] not found at " + Url(other, "cat")), "not found");
+                goEnabled = Ui.Find<Button>(main, "btnGo").Enabled;
+            });
+            Assert.True(goEnabled);
+        }
+
+        [Fact]
+        public void EveryLookupSendsOneProxyAuthorizationAndTheUserAgent()
+        {
+            DictUtils.SetAppSetting("userProxy", DictUtils.GetAppSetting("userProxy", "").Replace("|||", "|bob|secret|"));
+            DictUtils.SetAppSetting("userAgent", "DictNS test");
+            Lookup(Mp3Engine, "cat", main =>
+            {
+                WaitForFile(main, "cat.mp3");
+                Ui.Find<ComboBox>(main, "cbWordsList").Text = "dog";
+                Ui.Find<Button>(main, "btnGo").PerformClick();
+                WaitForFile(main, "dog.mp3");
+            });
+            Assert.Equal(new[] { "Basic Ym9iOnNlY3JldA==", "Basic Ym9iOnNlY3JldA==" }, sites.Header("Proxy-Authorization"));
+            Assert.Equal(new[] { "DictNS test", "DictNS test" }, sites.Header("User-Agent"));
+        }
+
+        [Fact]
+        public void SavedWordIsPlayedOnlyWhilePlaySoundIsTicked()
+        {
+            DictUtils.SetAppSetting("playSound", "false");
+            int sounds = -1;
+            string src = null;
+            Lookup(Mp3Engine, "cat", main =>
+            {
+                WaitForFile(main, "cat.mp3");
+                sounds = Ui.Find<WebBrowser>(main, "ctrLog").Document.Body.GetElementsByTagName("bgsound").Count;
+                Ui.Find<CheckBox>(main, "chkBxSound").Checked = true;
+                Ui.Find<ComboBox>(main, "cbWordsList").Text = "dog";
+                Ui.Find<Button>(main, "btnGo").PerformClick();
+                WaitForFile(main, "dog.mp3");
+                src = Ui.Find<WebBrowser>(main, "ctrLog").Document.Body.GetElementsByTagName("bgsound")[0].GetAttribute("src");
+            });
+            Assert.Equal(0, sounds);
+            Assert.Equal("file:///" + folder + "\\dog.mp3", src);
+        }
+
+        [Fact]
         public void EmptyWordBoxAsksForAWordAndRequestsNothing()
         {
             string said = null;

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -22,6 +24,40 @@ namespace DictNS.Tests
                     Assert.Contains("001. started", Ui.Log(main));
                 }
             });
+        }
+
+        [Theory]
+        [InlineData("")]
+        [InlineData("host|8080")]
+        public void MainWindowStartsWithAUserProxyThatLacksFields(string userProxy)
+        {
+            DictUtils.SetAppSetting("useSysProxy", "false");
+            DictUtils.SetAppSetting("userProxy", userProxy);
+            bool shown = false;
+            Ui.Run(() =>
+            {
+                using (dict main = Ui.StartMain()) shown = main.Visible;
+            });
+            Assert.True(shown);
+        }
+
+        [Fact]
+        public void FolderLeftInTheFolderBoxIsSelectedAtTheNextStart()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "dictns-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string restored = null;
+            Ui.Run(() =>
+            {
+                dict main = Ui.StartMain();
+                ComboBox cbPath = Ui.Find<ComboBox>(main, "cbPath");
+                cbPath.Text = folder;
+                Ui.Raise(cbPath, "OnLeave", EventArgs.Empty);
+                main.Close();
+                using (dict next = Ui.StartMain()) restored = Ui.Find<ComboBox>(next, "cbPath").Text;
+            });
+            Directory.Delete(folder);
+            Assert.Equal(folder, restored);
         }
     }
 }

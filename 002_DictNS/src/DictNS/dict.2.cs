@@ -211,7 +211,7 @@ namespace DictNS
                 case "www.oxforddictionaries.com":
                     return ParseOxford(ref html);
             }
-            new dict().logIt(string.Format("method [{0}] fired", new StackTrace(true).GetFrame(0).GetMethod().Name), dict.LogTextType.Info);
+            Application.OpenForms.OfType<dict>().First().logIt(string.Format("method [{0}] fired", new StackTrace(true).GetFrame(0).GetMethod().Name), dict.LogTextType.Info);
             return wordParsed;
         }
 

@@ -142,8 +142,9 @@ namespace DictNS
         }
 
         /// <summary>
-        /// Restores the ';'-separated folder history unless cbPathHistoryAllowed is "false". A
-        /// negative saved index is treated as 0.
+        /// Restores the ';'-separated folder history unless cbPathHistoryAllowed is "false". Empty
+        /// entries, such as the one before the saved leading ';', are skipped, so the saved index
+        /// selects the same folder. A negative saved index is treated as 0.
         /// </summary>
         private void InitializePath()
         {
@@ -156,7 +157,7 @@ namespace DictNS
                 return;
             }
 
-            List<string> pathsList = paths.Split(new char[] { ';' }).ToList();
+            List<string> pathsList = paths.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries).ToList();
             
             int iDefPath= 0;
             int.TryParse(DictUtils.GetAppSetting("activeUserPath", "0"), out  iDefPath);
@@ -182,13 +183,13 @@ namespace DictNS
         private void InitializeConnection()
         {
             InitializeProxy();
-            cli.Headers.Add("User-Agent", DictUtils.GetAppSetting("userAgent", ""));
+            cli.Headers.Set("User-Agent", DictUtils.GetAppSetting("userAgent", ""));
             if (!_userDefinedProxy.pIsUserDefined) { 
                 return;
             }  
-            // Adds Basic proxy credentials, which are the base64 of "user:pass", only for a
+            // Sets Basic proxy credentials, which are the base64 of "user:pass", only for a
             // user-defined proxy.
-            cli.Headers.Add("Proxy-Authorization", string.Format("Basic {0}",Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(String.Format("{0}:{1}",_userDefinedProxy.pUser,_userDefinedProxy.pPass)))));
+            cli.Headers.Set("Proxy-Authorization", string.Format("Basic {0}",Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(String.Format("{0}:{1}",_userDefinedProxy.pUser,_userDefinedProxy.pPass)))));
         }
 
         /// <summary>
@@ -380,13 +381,14 @@ namespace DictNS
         }
 
         /// <summary>
-        /// Logs the saved path twice. The plain line gets Copy/Open/Play icons. The "!"-prefixed
-        /// line is turned by logIt into a bgsound source, which plays the file.
+        /// Logs the saved path. The plain line gets Copy/Open/Play icons. While "Play sound" is
+        /// ticked, a "!"-prefixed line follows, which logIt turns into a bgsound source that plays
+        /// the file.
         /// </summary>
         private void SuccessWordDownload(String resWord)
         {
             logIt(string.Format("Result saved at {0}", resWord), LogTextType.Sucess);
-            logIt(string.Format("!{0}", resWord), LogTextType.Info);
+            if (chkBxSound.Checked) logIt(string.Format("!{0}", resWord), LogTextType.Info);
             UpdateStatus(string.Format("Result saved at {0}", resWord));
             try{
                 // The saved path is copied to the clipboard, and the word list is reloaded so the
@@ -897,8 +899,8 @@ namespace DictNS
         }
         
         /// <summary>
-        /// userProxy is stored as "url|port|user|pass". An empty port leaves pPort at 0. It is read
-        /// only when useSysProxy is "false".
+        /// userProxy is stored as "url|port|user|pass". Missing fields are read as empty, and an
+        /// empty port leaves pPort at 0. It is read only when useSysProxy is "false".
         /// </summary>
         private void GetUserProxy()
         {
@@ -906,7 +908,7 @@ namespace DictNS
             if (!_userDefinedProxy.pIsUserDefined) { 
                 return;
             }
-            string[] _proxy = DictUtils.GetAppSetting("userProxy", "").Split(new char[] { '|' });
+            string[] _proxy = (DictUtils.GetAppSetting("userProxy", "") + "|||").Split(new char[] { '|' });
             _userDefinedProxy.pUrl = _proxy[0];
             if (!String.IsNullOrEmpty(_proxy[1]))
             { _userDefinedProxy.pPort = Convert.ToInt32(_proxy[1]); }
