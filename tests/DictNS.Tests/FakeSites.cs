@@ -12,7 +12,8 @@ namespace DictNS.Tests
     /// <summary>
     /// Stands in for the dictionary sites: an HTTP proxy on 127.0.0.1 that the program reaches
     /// through its own proxy setting. It answers a page from Pages by its absolute URL, an .mp3
-    /// URL with bytes that carry that URL, and the Slow URL a few bytes at a time.
+    /// URL with bytes that carry that URL, the Slow URL a few bytes at a time, and the Locked URL
+    /// with a request for Basic credentials.
     /// </summary>
     sealed class FakeSites : IDisposable
     {
@@ -20,6 +21,7 @@ namespace DictNS.Tests
         public readonly List<string> Requests = new List<string>();
         public readonly List<string> Heads = new List<string>();
         public string Slow;
+        public string Locked;
         private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 
         public FakeSites()
@@ -87,7 +89,9 @@ namespace DictNS.Tests
                         return;
                     }
                     string page;
-                    if (Pages.TryGetValue(url, out page))
+                    if (url == Locked)
+                        Write(stream, "401 Unauthorized\r\nWWW-Authenticate: Basic realm=\"site\"", -1, new byte[0]);
+                    else if (Pages.TryGetValue(url, out page))
                         Write(stream, "200 OK", -1, Encoding.ASCII.GetBytes(page));
                     else if (url.EndsWith(".mp3"))
                         Write(stream, "200 OK", -1, Encoding.ASCII.GetBytes(Sound(url)));

@@ -117,15 +117,17 @@ namespace DictNS.Tests
         }
 
         [Fact]
-        public void ChosenRelatedEntryIsFetchedAndItsSoundSaved()
+        public void ChosenRelatedEntryIsFetchedAndItsSoundSavedBeforeTheNextWord()
         {
             string other = "http://www.macmillandictionary.com/dictionary/british/dog_2";
             sites.Pages[Url(Macmillan, "dog")] = MacmillanPage("dog", "noun",
                 "<div id=\"relatedentries\"><ul><li><a href=\"" + other + "\" title=\"dog verb\">dog</a></li></ul></div>");
             sites.Pages[other] = MacmillanPage("dog", "verb");
-            Lookup(Macmillan, "dog", main => WaitForFile(main, "dog_verb.mp3"), () => Choose(1));
+            sites.Pages[Url(Macmillan, "cat")] = MacmillanPage("cat", "noun");
+            Lookup(Macmillan, "dog, cat", main => WaitForFile(main, "cat_noun.mp3"), () => Choose(1));
             Assert.Contains("dog_verb.mp3", Saved("dog_verb.mp3"));
             Assert.False(File.Exists(Path.Combine(folder, "dog_noun.mp3")));
+            Assert.Contains("cat_noun.mp3", Saved("cat_noun.mp3"));
         }
 
         [Fact]
@@ -144,7 +146,8 @@ namespace DictNS.Tests
         public void PageWithoutTheWordsSoundLogsNotFound()
         {
             sites.Pages[Url(Macmillan, "dog")] = MacmillanPage("cat", "noun");
-            Lookup(Macmillan, "dog", main => Ui.WaitFor(() => Ui.Log(main).Contains("[dog] not found"), "not found"));
+            sites.Pages[Url(Macmillan, "cow")] = "<html><body><div class=\"headbar\"><span class=\"PART-OF-SPEECH\">noun</span></div></body></html>";
+            Lookup(Macmillan, "dog, cow", main => Ui.WaitFor(() => Ui.Log(main).Contains("[dog] not found") && Ui.Log(main).Contains("[cow] not found"), "not found"));
             Assert.Empty(Directory.GetFiles(folder));
         }
 
@@ -179,6 +182,16 @@ namespace DictNS.Tests
         }
 
         [Fact]
+        public void ProxyCredentialsAreNotSentToTheSite()
+        {
+            DictUtils.SetAppSetting("userProxy", DictUtils.GetAppSetting("userProxy", "").Replace("|||", "|bob|secret|"));
+            sites.Locked = Url(Macmillan, "cat");
+            Lookup(Macmillan, "cat", main => Ui.WaitFor(() => Ui.Log(main).Contains("Error:"), "the refusal"));
+            Assert.Equal(new[] { sites.Locked }, sites.Requested());
+            Assert.Empty(sites.Header("Authorization"));
+        }
+
+        [Fact]
         public void SavedWordIsPlayedOnlyWhilePlaySoundIsTicked()
         {
             DictUtils.SetAppSetting("playSound", "false");
@@ -208,18 +221,20 @@ namespace DictNS.Tests
         }
 
         [Fact]
-        public void StopCancelsASlowDownloadAndEnablesGo()
+        public void StopCancelsASlowDownloadAndTheQueuedWordsAndEnablesGo()
         {
             sites.Slow = Url(Macmillan, "dog");
             bool goEnabled = false;
-            Lookup(Macmillan, "dog", main =>
+            Lookup(Macmillan, "dog, cat", main =>
             {
                 Ui.WaitFor(() => sites.Requested().Contains(sites.Slow) && Ui.Find<Button>(main, "btnStop").Enabled, "the slow request");
                 Ui.Find<Button>(main, "btnStop").PerformClick();
                 Ui.WaitFor(() => Ui.Log(main).Contains("canceled"), "the cancellation");
+                Ui.WaitFor(() => Ui.Find<WebBrowser>(main, "ctrLog").Document.Body.GetElementsByTagName("hr").Count > 0, "the end of the run");
                 goEnabled = Ui.Find<Button>(main, "btnGo").Enabled;
             });
             Assert.True(goEnabled);
+            Assert.DoesNotContain(Url(Macmillan, "cat"), sites.Requested());
         }
 
         [Fact]

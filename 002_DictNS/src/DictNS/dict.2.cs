@@ -231,7 +231,7 @@ namespace DictNS
                 { 
                     nodeCommon = doc.DocumentNode.SelectSingleNode("//body");
                 }
-                foreach (HtmlNode htmlimg in nodeCommon.SelectNodes(".//img"))
+                foreach (HtmlNode htmlimg in nodeCommon.SelectNodes(".//img") ?? Enumerable.Empty<HtmlNode>())
                 {
                     // The MP3 link must contain the sought word lowercased, with '-' and '_'
                     // mapped to '_'. For example, "well-known" becomes "well_known".
@@ -308,8 +308,8 @@ namespace DictNS
                 if(htmltext!=null)
                     wordParsed.PartOfSpeech = htmltext.InnerText;
 
-                HtmlNode htmlimg = doc.DocumentNode.SelectSingleNode(string.Format("//span[contains(@title, '{0}')]",wordParsed.SoughtWord.ToString().ToLower()));
-                if (htmlimg != null)
+                HtmlNode htmlimg = doc.DocumentNode.SelectSingleNode(string.Format(wordParsed.SoughtWord.Contains("'") ? "//span[contains(@title, \"{0}\")]" : "//span[contains(@title, '{0}')]",wordParsed.SoughtWord.ToString().ToLower()));
+                if (htmlimg != null && htmlimg.Attributes["data-src-mp3"] != null)
                 {
                     wordParsed.Mp3Url = htmlimg.Attributes["data-src-mp3"].Value;
                 }

@@ -194,8 +194,8 @@ namespace DictNS
 
         /// <summary>
         /// When the system proxy is used, it gets the default credentials. Otherwise the custom
-        /// proxy, or an empty WebProxy if no URL is set, supplies both the proxy and the client
-        /// credentials.
+        /// proxy, or an empty WebProxy if no URL is set, carries the proxy credentials, and the
+        /// site itself is given none.
         /// </summary>
         private void InitializeProxy()
         {
@@ -208,7 +208,7 @@ namespace DictNS
             {
                 cli.Proxy = ProxySetUp();
                 cli.UseDefaultCredentials = false;
-                cli.Credentials = cli.Proxy.Credentials;
+                cli.Credentials = null;
             }
         }
 
@@ -303,6 +303,8 @@ namespace DictNS
                         cli.DownloadDataAsync(new Uri(_word.NewUrl), string.Format("{0}@{1}", userWord, _word.NewUrl));
                         logIt(string.Format("[{0} {1}] has been chosen.", userWord, _word.PartOfSpeech), LogTextType.Info);
                         UpdateStatus(string.Format("[{0} {1}] has been chosen.", userWord, _word.PartOfSpeech));
+                        // The handler runs again for that page and continues the queue.
+                        return;
                     }
                     else if (!String.IsNullOrEmpty(_word.Error))
                     {
@@ -352,7 +354,7 @@ namespace DictNS
                 }
             }
             // This is reached on errors, cancellation, not-found results, and existing files. The
-            // next queued word is started in every one of these cases.
+            // next queued word is started in every one of these cases; after Stop none is left.
             ResetButtons();
             GetWord(); 
         }
@@ -530,12 +532,13 @@ namespace DictNS
         }
 
         /// <summary>
-        /// The buttons are reset before cancelling. A cancelled download still reaches the
-        /// completion handler.
+        /// The buttons are reset and the queued words dropped before cancelling. A cancelled
+        /// download still reaches the completion handler, which then ends the run.
         /// </summary>
         private void btnStop_Click(object sender, EventArgs e)
         {
             ResetButtons();
+            userWords.Clear();
             cli.CancelAsync();
         }
         #endregion
@@ -900,7 +903,8 @@ namespace DictNS
         
         /// <summary>
         /// userProxy is stored as "url|port|user|pass". Missing fields are read as empty, and an
-        /// empty port leaves pPort at 0. It is read only when useSysProxy is "false".
+        /// empty port, or one that is not a number, leaves pPort at 0. It is read only when
+        /// useSysProxy is "false".
         /// </summary>
         private void GetUserProxy()
         {
@@ -911,7 +915,7 @@ namespace DictNS
             string[] _proxy = (DictUtils.GetAppSetting("userProxy", "") + "|||").Split(new char[] { '|' });
             _userDefinedProxy.pUrl = _proxy[0];
             if (!String.IsNullOrEmpty(_proxy[1]))
-            { _userDefinedProxy.pPort = Convert.ToInt32(_proxy[1]); }
+            { int.TryParse(_proxy[1], out _userDefinedProxy.pPort); }
             _userDefinedProxy.pUser = _proxy[2];
             _userDefinedProxy.pPass = _proxy[3];
         }

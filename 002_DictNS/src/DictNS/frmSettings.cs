@@ -196,8 +196,9 @@ namespace DictNS
             string sNum = string.Format("{0}{1}", tb.Text, char.IsDigit(e.KeyChar) ? e.KeyChar.ToString() : string.Empty);
 
             // Swallows a digit that would exceed 65535, the highest TCP port. For example, "6553"
-            // followed by '6' gives 65536, so the key is rejected.
-            if ( !string.IsNullOrEmpty(sNum) && Convert.ToInt32(sNum) > 65535 )
+            // followed by '6' gives 65536, so the key is rejected, as it is after a pasted number
+            // of more than five digits.
+            if ( !string.IsNullOrEmpty(sNum) && (sNum.Length > 5 || Convert.ToInt32(sNum) > 65535) )
                 e.Handled = true;
 
             // In a character class, \b is backspace. Every key other than a digit, tab, backspace,
