@@ -90,7 +90,7 @@ namespace DictNS
         /// </summary>
         private void InitializeSE()
         {
-            int iDdefaultSE=0;
+            int iDefaultSE=0;
             string sSe = DictUtils.GetAppSetting("se", "");
             if(string.IsNullOrEmpty(sSe)){
                 return;
@@ -98,10 +98,10 @@ namespace DictNS
             List<string> DS = sSe.Split(new char[] { '@' }).ToList();
             string _defSE = DictUtils.GetAppSetting("defaultSE", "");
             if (!string.IsNullOrEmpty(_defSE)) { 
-                int.TryParse(_defSE, out iDdefaultSE);	
+                int.TryParse(_defSE, out iDefaultSE);	
             }
             cbSE.DataSource =DS;
-            cbSE.SelectedIndex = iDdefaultSE;
+            cbSE.SelectedIndex = iDefaultSE;
         }
         /// <summary>
         /// Lists the top-level *.mp3 files in the folder as words, with underscores shown as
@@ -629,12 +629,12 @@ namespace DictNS
             string userPath= GetPath();
             // If no search engine is configured, the Settings dialog opens on its search-engine
             // page. The lookup stops if there is still none after the dialog closes.
-            string sativeSE = DictUtils.GetDefaultSearchEngine();
-            if(string.IsNullOrEmpty(sativeSE)){
+            string sActiveSE = DictUtils.GetDefaultSearchEngine();
+            if(string.IsNullOrEmpty(sActiveSE)){
                 btnSettings.Tag = "se";
                 btnSettings.PerformClick();
-                sativeSE = DictUtils.GetDefaultSearchEngine();
-                if(string.IsNullOrEmpty(sativeSE)){
+                sActiveSE = DictUtils.GetDefaultSearchEngine();
+                if(string.IsNullOrEmpty(sActiveSE)){
                     return;
                 }
             }  
@@ -690,9 +690,9 @@ namespace DictNS
                 // A search engine whose template ends in "mp3" points straight at an audio file,
                 // so the file is downloaded with no HTML parsing. The word is put in place of
                 // "%s", with underscores for spaces.
-                if(sativeSE.EndsWith("mp3")){
+                if(sActiveSE.EndsWith("mp3")){
                     string wordUrl        = Regex.Replace(userWord, @"\s{1,}", "_");
-                    string userUrl        = sativeSE.Replace("%s",wordUrl);
+                    string userUrl        = sActiveSE.Replace("%s",wordUrl);
                     Uri uUrl              = new Uri(userUrl);
                     string localFileName  = string.Format("{0}{1}.mp3",userPath,wordUrl, userUrl);
                     cli.DownloadFileAsync(uUrl, localFileName, localFileName);    
@@ -700,7 +700,7 @@ namespace DictNS
                 else{
                     // For page-based engines, spaces become hyphens. The user state carries
                     // "word@url" so the completion handler gets both values back.
-                    string userUrl = sativeSE.Replace("%s", Regex.Replace(userWord, @"\s{1,}", "-"));
+                    string userUrl = sActiveSE.Replace("%s", Regex.Replace(userWord, @"\s{1,}", "-"));
                     cli.DownloadDataAsync(new Uri(userUrl), string.Format("{0}@{1}", userWord, userUrl));
                 }
                 btnStop.Enabled      = true;
@@ -852,11 +852,11 @@ namespace DictNS
             // order as that enum.
             string[] TypeColors = new string[3] { "dimgray", "green", "red" };
 			string fColor       = TypeColors[(int)_type];
-			string replyBr      = "!";
+			string soundPrefix  = "!";
 			HtmlElement logText;
 			if (msg.Equals("-")) { 
 				logText = makeElement("hr");
-			}else if(msg.ToLower().StartsWith(replyBr,StringComparison.CurrentCulture) && msg.ToLower().EndsWith("mp3",StringComparison.CurrentCulture)){
+			}else if(msg.ToLower().StartsWith(soundPrefix,StringComparison.CurrentCulture) && msg.ToLower().EndsWith("mp3",StringComparison.CurrentCulture)){
 				// Only one bgsound element is created. Later "!" messages reuse it and change its
 				// source to play another file.
 				if (ctrLog.Document.Body.GetElementsByTagName("bgsound").Count == 0) {
@@ -865,7 +865,7 @@ namespace DictNS
 				} else {
 					logText = ctrLog.Document.Body.GetElementsByTagName("bgsound")[0];
 				}
-				logText.SetAttribute("src", String.Format("file:///{0}",msg.Replace(replyBr,"")));
+				logText.SetAttribute("src", String.Format("file:///{0}",msg.Replace(soundPrefix,"")));
 			}else if (msg.ToLower().Contains("http")){
 				logText = makeElement("a");
 				logText.Style += string.Format("color:{0}; font-size:.8em;", fColor);
