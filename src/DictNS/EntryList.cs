@@ -23,7 +23,7 @@ namespace DictNS
                 return;
 
             // Only the display texts are listed. The selection is mapped back to its key by text.
-            lbDefinitions.DataSource = WordList.Values.Select(val => val).ToList();
+            lbDefinitions.DataSource = WordList.Values.ToList();
         }
 
         private void LbDefinitionsSelectedIndexChanged(object sender, EventArgs e)
@@ -31,7 +31,7 @@ namespace DictNS
             ListBox lb = sender as ListBox;
             // Matches by display text. Duplicate texts resolve to the first match, and no match
             // yields a pair with null key and value.
-            ChosenWord = WordList.Where(rec => rec.Value == lb.Text).ToDictionary(k => k.Key, v => v.Value).FirstOrDefault();
+            ChosenWord = WordList.FirstOrDefault(rec => rec.Value == lb.Text);
         }
 
         private void LbDefinitionsMouseDoubleClick(object sender, MouseEventArgs e)

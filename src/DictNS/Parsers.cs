@@ -88,7 +88,7 @@ namespace DictNS
                     // The MP3 link must contain the sought word lowercased, with '-' and '_'
                     // mapped to '_'. For example, "well-known" becomes "well_known".
                     if (htmlimg.HasAttributes && htmlimg.Attributes["data-src-mp3"] != null &&
-                        htmlimg.Attributes["data-src-mp3"].Value.Contains(Regex.Replace(wordParsed.SoughtWord.ToString().ToLower(), @"[\-_]", "_")))
+                        htmlimg.Attributes["data-src-mp3"].Value.Contains(Regex.Replace(wordParsed.SoughtWord.ToLower(), @"[\-_]", "_")))
                     {
                         wordParsed.Mp3Url = htmlimg.Attributes["data-src-mp3"].Value;
                         break;
@@ -160,7 +160,7 @@ namespace DictNS
                 if(htmltext!=null)
                     wordParsed.PartOfSpeech = htmltext.InnerText;
 
-                HtmlNode htmlimg = doc.DocumentNode.SelectSingleNode(string.Format(wordParsed.SoughtWord.Contains("'") ? "//span[contains(@title, \"{0}\")]" : "//span[contains(@title, '{0}')]",wordParsed.SoughtWord.ToString().ToLower()));
+                HtmlNode htmlimg = doc.DocumentNode.SelectSingleNode(string.Format(wordParsed.SoughtWord.Contains("'") ? "//span[contains(@title, \"{0}\")]" : "//span[contains(@title, '{0}')]",wordParsed.SoughtWord.ToLower()));
                 if (htmlimg != null && htmlimg.Attributes["data-src-mp3"] != null)
                 {
                     wordParsed.Mp3Url = htmlimg.Attributes["data-src-mp3"].Value;

@@ -694,7 +694,7 @@ namespace DictNS
                     string wordUrl        = Regex.Replace(userWord, @"\s{1,}", "_");
                     string userUrl        = sActiveSE.Replace("%s",wordUrl);
                     Uri uUrl              = new Uri(userUrl);
-                    string localFileName  = string.Format("{0}{1}.mp3",userPath,wordUrl, userUrl);
+                    string localFileName  = string.Format("{0}{1}.mp3",userPath,wordUrl);
                     cli.DownloadFileAsync(uUrl, localFileName, localFileName);    
                 }
                 else{

@@ -23,7 +23,7 @@ namespace DictNS
 
             // Only "true", in any letter case, checks the box. Any other stored value leaves it
             // unchecked.
-            cbSystemProxy.Checked = Convert.ToBoolean(DictUtils.GetAppSetting("useSysProxy").Equals("true", StringComparison.InvariantCultureIgnoreCase));
+            cbSystemProxy.Checked = DictUtils.GetAppSetting("useSysProxy").Equals("true", StringComparison.InvariantCultureIgnoreCase);
             tbUserAgent.Text = DictUtils.GetAppSetting("userAgent");
 
             InitializeProxyTextBoxes();
@@ -73,8 +73,7 @@ namespace DictNS
 
         private void InitializeProxyTextBoxes()
         {
-            string setting = "userProxy";
-            string proxy = DictUtils.GetAppSetting(setting);
+            string proxy = DictUtils.GetAppSetting("userProxy");
             // Stored as address|port|user|password|type. Missing trailing fields become empty, so
             // "host|8080" fills only the address and port.
             string[] settings = proxy.Split('|');
